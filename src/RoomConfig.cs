@@ -417,8 +417,8 @@ StringTable.GetString39(),
                 dest.Devices = new Dictionary<string, DeviceRoomConfig>();
                 foreach (KeyValuePair<string, DeviceRoomConfig> device in Devices) {
                     DeviceRoomConfig newDevice = device.Value.DeepCopy();
-                    newDevice.RightHandRotation_deg.RoomConfig = this;
-                    newDevice.LeftHandRotation_deg.RoomConfig = this;
+                    newDevice.RightHandRotation_deg.roomConfig = dest;
+                    newDevice.LeftHandRotation_deg.roomConfig = dest;
                     dest.Devices.Add(device.Key, newDevice);
                 }
                 dest.RoomUpdated = ScreenAPI.FormatRunInfo(StringTable.GetString72());
