@@ -542,7 +542,7 @@ StringTable.GetString76(),
                 GCQConfig.FillFromOld(rOld.GCQConfig);
                 GCHConfig.FillFromOld(rOld.GCHConfig);
                 GC3Config.FillFromOld(rOld.GC3Config);
-                FalconConfig.FillFromOld(rOld.GC3Config);
+                FalconConfig.FillFromOld(rOld.FalconConfig);
             }
         }
 

@@ -951,8 +951,8 @@ namespace PRIBEVIO
                 @"
 	Message Transfer Latency: {0} ms
 
-	Screen Width:	{1} m	{2} ft	{3} in
-	Screen Height:	{4} m	{5} ft	{6} in
+	Screen Width:	{1} m	{3} ft	{5} in
+	Screen Height:	{2} m	{4} ft	{6} in
 
 	Golfer Eye Height: {7} m	{8} ft	{9} in
 

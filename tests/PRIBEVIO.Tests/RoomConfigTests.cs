@@ -330,6 +330,63 @@ namespace PRIBEVIO.Tests
         }
 
         [Fact]
+        public void ReportsShowEveryValueInMFtAndIn()
+        {
+            RoomConfig room = RoomConfig.GetRoomConfigInternalDefault();
+            room.ScreenWidth_m = 5.5;
+            room.ScreenHeight_m = 3;
+            room.GC3Config.RightHandRotation_deg.RotationAdjust_deg = 1.5;
+            string widthLine = @"Screen Width:\t5\.5 m\t18\.04\d* ft\t216\.5\d* in";
+            string heightLine = @"Screen Height:\t3 m\t9\.84\d* ft\t118\.1\d* in";
+
+            string report = room.ToString();
+            Assert.Matches(widthLine, report);
+            Assert.Matches(heightLine, report);
+            Assert.Matches(@"Golfer Eye Height: 1\.67\d* m\t5\.5 ft\t65\.9\d* in", report);
+            Assert.Matches(@"GC3:\t50 ms", report);
+            Assert.All(Devices(room), d => Assert.Contains(d.ToString(), report));
+
+            string device = room.GC2Config.ToString();
+            Assert.Contains("Right Tee Offset:\n\t\t(0, 0, -3.6067999999999993) m    (0, 0, -11.833333333333334) ft    (0, 0, -141.99999999999997) in", device);
+            Assert.Contains("Device Type:\t        GC2", device);
+            Assert.Contains("Rotation=1.5deg Elevation=0deg Azimuth=0deg", room.GC3Config.RightHandRotation_deg.ToString());
+            Assert.Matches(@"Room Config Dictionary: 1 rooms[\s\S]*Default Room", RoomConfig.CreateDefaultRoomDictionary().ToString());
+
+            foreach (string old in new[] { room.GetRoomConfigOld1().ToString(), room.GetRoomConfigOld2().ToString() })
+            {
+                Assert.Matches(widthLine, old);
+                Assert.Matches(heightLine, old);
+            }
+            Assert.Contains(room.GetRoomConfigOld2().FalconConfig.ToString(false), room.GetRoomConfigOld2().ToString());
+            Assert.Contains("Left Tee Offset:\n\t\t(0, 0, -3.6067999999999993) m", room.GC2Config.GetDeviceRoomConfigOld().ToString(false));
+        }
+
+        [Fact]
+        public void OldFormatsCarryTheRoomThroughJson()
+        {
+            RoomConfig room = RoomConfig.GetRoomConfigInternalDefault();
+            room.ScreenWidth_m = 5.5;
+            room.MessageTransferLatency_ms = 70;
+            room.GC3Config.RightHandRoomOffset_m.X = 0.7;
+            room.FalconConfig.RightHandRoomOffset_m.X = 0.2;
+            room.FalconConfig.LeftHandRotation_deg.ElevationAdjust_deg = 1.25;
+            room.GC2Config.RightHandRotation_deg.AzimuthAdjust_deg = -2;
+
+            RoomConfig filled1 = RoomConfig.GetRoomConfigInternalDefault();
+            filled1.FillFromRoomConfigOld1(JsonConvert.DeserializeObject<RoomConfigOld1>(JsonConvert.SerializeObject(room.GetRoomConfigOld1())));
+            RoomConfig filled2 = RoomConfig.GetRoomConfigInternalDefault();
+            filled2.FillFromRoomConfigOld2(JsonConvert.DeserializeObject<RoomConfigOld2>(JsonConvert.SerializeObject(room.GetRoomConfigOld2())));
+
+            foreach (RoomConfig filled in new[] { filled1, filled2 })
+            {
+                Assert.Equal(5.5, filled.ScreenWidth_m);
+                Assert.Equal(70, filled.MessageTransferLatency_ms);
+            }
+            Assert.Equal(Devices(room).Take(4).Select(Values), Devices(filled1).Take(4).Select(Values));
+            Assert.Equal(Devices(room).Take(5).Select(Values), Devices(filled2).Take(5).Select(Values));
+        }
+
+        [Fact]
         public void JsonWritesTheRoomPropertiesInOrder()
         {
             RoomConfig room = RoomConfig.GetRoomConfigInternalDefault();
