@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PRIBEVIO;
 using PRIBEVIO.ScreenAPIMath;
 using Strings;
 using Xunit;
@@ -352,12 +351,13 @@ namespace PRIBEVIO.Tests
             Assert.Contains("Rotation=1.5deg Elevation=0deg Azimuth=0deg", room.GC3Config.RightHandRotation_deg.ToString());
             Assert.Matches(@"Room Config Dictionary: 1 rooms[\s\S]*Default Room", RoomConfig.CreateDefaultRoomDictionary().ToString());
 
-            foreach (string old in new[] { room.GetRoomConfigOld1().ToString(), room.GetRoomConfigOld2().ToString() })
+            RoomConfigOld2 old2 = room.GetRoomConfigOld2();
+            foreach (string old in new[] { room.GetRoomConfigOld1().ToString(), old2.ToString() })
             {
                 Assert.Matches(widthLine, old);
                 Assert.Matches(heightLine, old);
             }
-            Assert.Contains(room.GetRoomConfigOld2().FalconConfig.ToString(false), room.GetRoomConfigOld2().ToString());
+            Assert.Contains(old2.FalconConfig.ToString(false), old2.ToString());
             Assert.Contains("Left Tee Offset:\n\t\t(0, 0, -3.6067999999999993) m", room.GC2Config.GetDeviceRoomConfigOld().ToString(false));
         }
 
