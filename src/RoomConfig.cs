@@ -148,7 +148,7 @@ StringTable.GetString39(),
             public string RoomName {
                 get { return _RoomName; }
                 set {
-                    if (_RoomName != null && _RoomName != value) {
+                    if (_RoomName != null && _RoomName != StringTable.GetString40() && _RoomName != value) {
                         // This is a RoomName CHANGE - not just the first assignment
                         DeviceAPI.LogAlways(string.Format(CultureInfo.CurrentCulture, StringTable.GetString45(), GetSuppressUpdates(), _RoomName, value), false, false, false, StringTable.GetString6());
                         return;

@@ -115,9 +115,13 @@ namespace PRIBEVIO.Tests
             Assert.Equal(6, room.ScreenWidth_m);
             Assert.Equal(70, room.GetMessageTransferLatency(ConnectionType.GC3));
 
-            string name = room.RoomName;
+            room.RoomName = "Bay 1";
+            Assert.Equal("Bay 1", room.RoomName);
+            Assert.NotNull(room.RoomUpdated);
+            Assert.Equal("Bay 1", JsonConvert.DeserializeObject<RoomConfig>(JsonConvert.SerializeObject(room)).RoomName);
+            room.RoomUpdated = null;
             string log = Logged(() => room.RoomName = "Bay 2");
-            Assert.Equal(name, room.RoomName);
+            Assert.Equal("Bay 1", room.RoomName);
             Assert.Null(room.RoomUpdated);
             Assert.Contains("Bay 2", log);
         }
