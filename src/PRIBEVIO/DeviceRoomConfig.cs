@@ -1,4 +1,5 @@
 using PRIBEVIO.ScreenAPIMath;
+using Measurement;
 using Newtonsoft.Json;
 using Strings;
 using System;
@@ -32,10 +33,10 @@ namespace PRIBEVIO
 	Left Hand Rotation Config:
 		 {13}
 ",
-				RightHandRoomOffset_m, RightHandRoomOffset_m * 3.280839895013124, RightHandRoomOffset_m * 39.37007874015748,
-				LeftHandRoomOffset_m, LeftHandRoomOffset_m * 3.280839895013124, LeftHandRoomOffset_m * 39.37007874015748,
-				RightTeeOffset_m, RightTeeOffset_m * 3.280839895013124, RightTeeOffset_m * 39.37007874015748,
-				LeftTeeOffset_m, LeftTeeOffset_m * 3.280839895013124, LeftTeeOffset_m * 39.37007874015748,
+				RightHandRoomOffset_m, RightHandRoomOffset_m * UnitConversion.FeetPerMeter, RightHandRoomOffset_m * UnitConversion.InchesPerMeter,
+				LeftHandRoomOffset_m, LeftHandRoomOffset_m * UnitConversion.FeetPerMeter, LeftHandRoomOffset_m * UnitConversion.InchesPerMeter,
+				RightTeeOffset_m, RightTeeOffset_m * UnitConversion.FeetPerMeter, RightTeeOffset_m * UnitConversion.InchesPerMeter,
+				LeftTeeOffset_m, LeftTeeOffset_m * UnitConversion.FeetPerMeter, LeftTeeOffset_m * UnitConversion.InchesPerMeter,
 				RightHandRotation_deg,
 				LeftHandRotation_deg);
         }
@@ -470,10 +471,10 @@ namespace PRIBEVIO
             HawkConfig.LeftHandRoomOffset_m.Set(0,
                 0,
                 -3.3527999999999993);
-            HawkConfig.RightDeviceHitZoneOffset_m.Set(0.30479999999999996,
+            HawkConfig.RightDeviceHitZoneOffset_m.Set(UnitConversion.MetersPerFoot,
                 0,
                 -1.4986);
-            HawkConfig.LeftDeviceHitZoneOffset_m.Set(-0.30479999999999996,
+            HawkConfig.LeftDeviceHitZoneOffset_m.Set(-UnitConversion.MetersPerFoot,
                 0,
                 -1.4986);
             HawkConfig.DeviceHitZoneWidth_p = 0;
@@ -538,10 +539,10 @@ namespace PRIBEVIO
             FalconConfig.LeftHandRoomOffset_m.Set(0,
                 0,
                 -3.3527999999999993);
-            FalconConfig.RightDeviceHitZoneOffset_m.Set(0.30479999999999996,
+            FalconConfig.RightDeviceHitZoneOffset_m.Set(UnitConversion.MetersPerFoot,
                 0,
                 -1.4986);
-            FalconConfig.LeftDeviceHitZoneOffset_m.Set(-0.30479999999999996,
+            FalconConfig.LeftDeviceHitZoneOffset_m.Set(-UnitConversion.MetersPerFoot,
                 0,
                 -1.4986);
             FalconConfig.DeviceHitZoneWidth_p = 0;
@@ -654,16 +655,16 @@ namespace PRIBEVIO
 				DeviceName,
 				DeviceCreated,
 				DeviceUpdated,
-				RightHandRoomOffset_m, RightHandRoomOffset_m * 3.280839895013124, RightHandRoomOffset_m * 39.37007874015748,
-				LeftHandRoomOffset_m, LeftHandRoomOffset_m * 3.280839895013124, LeftHandRoomOffset_m * 39.37007874015748,
-				RightDeviceHitZoneOffset_m, RightDeviceHitZoneOffset_m * 3.280839895013124, RightDeviceHitZoneOffset_m * 39.37007874015748,
-				LeftDeviceHitZoneOffset_m, LeftDeviceHitZoneOffset_m * 3.280839895013124, LeftDeviceHitZoneOffset_m * 39.37007874015748,
-				RightTeeOffset_m, RightTeeOffset_m * 3.280839895013124, RightTeeOffset_m * 39.37007874015748,
-				LeftTeeOffset_m, LeftTeeOffset_m * 3.280839895013124, LeftTeeOffset_m * 39.37007874015748,
+				RightHandRoomOffset_m, RightHandRoomOffset_m * UnitConversion.FeetPerMeter, RightHandRoomOffset_m * UnitConversion.InchesPerMeter,
+				LeftHandRoomOffset_m, LeftHandRoomOffset_m * UnitConversion.FeetPerMeter, LeftHandRoomOffset_m * UnitConversion.InchesPerMeter,
+				RightDeviceHitZoneOffset_m, RightDeviceHitZoneOffset_m * UnitConversion.FeetPerMeter, RightDeviceHitZoneOffset_m * UnitConversion.InchesPerMeter,
+				LeftDeviceHitZoneOffset_m, LeftDeviceHitZoneOffset_m * UnitConversion.FeetPerMeter, LeftDeviceHitZoneOffset_m * UnitConversion.InchesPerMeter,
+				RightTeeOffset_m, RightTeeOffset_m * UnitConversion.FeetPerMeter, RightTeeOffset_m * UnitConversion.InchesPerMeter,
+				LeftTeeOffset_m, LeftTeeOffset_m * UnitConversion.FeetPerMeter, LeftTeeOffset_m * UnitConversion.InchesPerMeter,
 				DeviceHitZoneWidth_p,
 				DeviceHitZoneHeight_p,
-				DeviceHitZoneWidth_m, DeviceHitZoneWidth_m * 3.280839895013124, DeviceHitZoneWidth_m * 39.37007874015748,
-				DeviceHitZoneHeight_m, DeviceHitZoneHeight_m * 3.280839895013124, DeviceHitZoneHeight_m * 39.37007874015748,
+				DeviceHitZoneWidth_m, DeviceHitZoneWidth_m * UnitConversion.FeetPerMeter, DeviceHitZoneWidth_m * UnitConversion.InchesPerMeter,
+				DeviceHitZoneHeight_m, DeviceHitZoneHeight_m * UnitConversion.FeetPerMeter, DeviceHitZoneHeight_m * UnitConversion.InchesPerMeter,
 				RightHandRotation_deg,
 				LeftHandRotation_deg);
         }
@@ -966,9 +967,9 @@ namespace PRIBEVIO
 ",
                 MessageTransferLatency_ms,
                 ScreenWidth_m, ScreenHeight_m,
-                ScreenWidth_m * 3.280839895013124, ScreenHeight_m * 3.280839895013124,
-                ScreenWidth_m * 39.37007874015748, ScreenHeight_m * 39.37007874015748,
-                GolferEyeHeight_m, GolferEyeHeight_m * 3.280839895013124, GolferEyeHeight_m * 39.37007874015748,
+                ScreenWidth_m * UnitConversion.FeetPerMeter, ScreenHeight_m * UnitConversion.FeetPerMeter,
+                ScreenWidth_m * UnitConversion.InchesPerMeter, ScreenHeight_m * UnitConversion.InchesPerMeter,
+                GolferEyeHeight_m, GolferEyeHeight_m * UnitConversion.FeetPerMeter, GolferEyeHeight_m * UnitConversion.InchesPerMeter,
                 GC2Config.ToString(false),
                 GCQConfig.ToString(false),
                 GCHConfig.ToString(false),
