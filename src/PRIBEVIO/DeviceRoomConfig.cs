@@ -806,8 +806,7 @@ namespace PRIBEVIO
 
         internal DeviceRoomRotations Clone()
         {
-            DeviceRoomRotations rrr = new DeviceRoomRotations();
-            return CopyTo(rrr);
+            return CopyTo(new DeviceRoomRotations());
         }
 
         internal DeviceRoomRotations CopyTo(DeviceRoomRotations b)

@@ -213,8 +213,7 @@ StringTable.GetString39(),
             /// Gets the message transfer latency in milliseconds for the ConnectionType of the passed device
             /// </summary>
             public double GetMessageTransferLatency(Device device) {
-                ConnectionType ct = device.ConnectionType;
-                return GetMessageTransferLatency(ct);
+                return GetMessageTransferLatency(device.ConnectionType);
             }
 
             /// <summary>
@@ -294,8 +293,7 @@ StringTable.GetString39(),
                     Devices[name].Set(deviceRoomConfig);
                 } else {
                     DeviceAPI.LogAlways(StringTable.GetString59() + name + StringTable.GetString60(), false, false, false, StringTable.GetString6());
-                    DeviceRoomConfig newDRC = new DeviceRoomConfig(deviceRoomConfig);
-                    Devices.Add(name, newDRC);
+                    Devices.Add(name, new DeviceRoomConfig(deviceRoomConfig));
                 }
             }
 
@@ -311,8 +309,7 @@ StringTable.GetString39(),
                     DeviceAPI.LogAlways(StringTable.GetString61(), false, false, false, StringTable.GetString6());
                     return false;
                 }
-                string name = deviceRoomConfig.DeviceName;
-                return RemoveDeviceRoomConfig(name);
+                return RemoveDeviceRoomConfig(deviceRoomConfig.DeviceName);
             }
             /// <summary>
             /// Removes the existing DeviceRoomConfig object in this RoomConfig with the same DeviceName as the
@@ -402,9 +399,7 @@ StringTable.GetString39(),
             /// </summary>
             /// <returns>The new RoomConfig object</returns>
             internal RoomConfig Clone() {
-                RoomConfig rcCopy = new RoomConfig();
-                DeepCopyTo(rcCopy);
-                return rcCopy;
+                return DeepCopyTo(new RoomConfig());
             }
 
             public RoomConfig DeepCopyTo(RoomConfig dest) {
@@ -448,7 +443,7 @@ StringTable.GetString39(),
             public override string ToString() {
                 string latencys = StringTable.GetString74();
                 for (int i = 0; i < 5; i++) {
-                    ConnectionType ct = (ConnectionType)(byte)i;
+                    ConnectionType ct = (ConnectionType)i;
                     latencys += string.Format(CultureInfo.CurrentCulture, StringTable.GetString75(), ct, MessageTransferLatency[i]);
                 }
                 return string.Format(CultureInfo.CurrentCulture,
@@ -567,9 +562,7 @@ StringTable.GetString76(),
             public override string ToString() {
                 string str = string.Format(CultureInfo.CurrentCulture, StringTable.GetString77(), Rooms.Count);
                 foreach (KeyValuePair<string, RoomConfig> room in Rooms) {
-                    string name = room.Key;
-                    RoomConfig rConfig = room.Value;
-                    str += string.Format(CultureInfo.CurrentCulture, StringTable.GetString78(), rConfig.RoomName, name, rConfig);
+                    str += string.Format(CultureInfo.CurrentCulture, StringTable.GetString78(), room.Value.RoomName, room.Key, room.Value);
                 }
                 return str;
             }
