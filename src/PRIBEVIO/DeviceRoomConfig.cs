@@ -45,9 +45,9 @@ namespace PRIBEVIO
     public class DeviceRoomConfig
     {
         // Internal use
-        private static bool _BulkSetup;
-        internal static bool IsSuppressingUpdates() { return _BulkSetup; }
-        internal static void SetSuppressUpdates(bool value) { _BulkSetup = value; }
+        private static bool _SuppressUpdates;
+        internal static bool IsSuppressingUpdates() { return _SuppressUpdates; }
+        internal static void SetSuppressUpdates(bool value) { _SuppressUpdates = value; }
 
         #region private fields and properties
         private string _DeviceName;
@@ -77,13 +77,13 @@ namespace PRIBEVIO
         private void Init()
         {
             _RightHandRoomOffset_m._OnChange = StringTable.GetString1();
-            _RightHandRoomOffset_m._This = this;
+            _RightHandRoomOffset_m._Owner = this;
             _LeftHandRoomOffset_m._OnChange = StringTable.GetString2();
-            _LeftHandRoomOffset_m._This = this;
+            _LeftHandRoomOffset_m._Owner = this;
             _RightDeviceHitZoneOffset_m._OnChange = StringTable.GetString3();
-            _RightDeviceHitZoneOffset_m._This = this;
+            _RightDeviceHitZoneOffset_m._Owner = this;
             _LeftDeviceHitZoneOffset_m._OnChange = StringTable.GetString4();
-            _LeftDeviceHitZoneOffset_m._This = this;
+            _LeftDeviceHitZoneOffset_m._Owner = this;
         }
 
         public DeviceRoomConfig(DeviceRoomConfig old)
@@ -387,7 +387,7 @@ namespace PRIBEVIO
 
         public static DeviceRoomConfig GetDeviceRoomConfigDefaultGC2()
         {
-            var b = IsSuppressingUpdates();
+            var wasSuppressing = IsSuppressingUpdates();
             SetSuppressUpdates(true);
 
             DeviceRoomConfig GC2Config = new DeviceRoomConfig(DeviceInfo.DeviceTypes.GC2, "GC2");
@@ -414,14 +414,14 @@ namespace PRIBEVIO
             GC2Config.DeviceHitZoneWidth_m = 0;
             GC2Config.DeviceHitZoneHeight_m = 0;
 
-            SetSuppressUpdates(b);
+            SetSuppressUpdates(wasSuppressing);
 
             return GC2Config;
         }
 
         public static DeviceRoomConfig GetDeviceRoomConfigDefaultGCQuad()
         {
-            var b = IsSuppressingUpdates();
+            var wasSuppressing = IsSuppressingUpdates();
             SetSuppressUpdates(true);
 
             DeviceRoomConfig QuadConfig = new DeviceRoomConfig(DeviceInfo.DeviceTypes.GCQuad, "GCQuad");
@@ -448,14 +448,14 @@ namespace PRIBEVIO
             QuadConfig.DeviceHitZoneWidth_m = 0;
             QuadConfig.DeviceHitZoneHeight_m = 0;
 
-            SetSuppressUpdates(b);
+            SetSuppressUpdates(wasSuppressing);
 
             return QuadConfig;
         }
 
         public static DeviceRoomConfig GetDeviceRoomConfigDefaultGCHawk()
         {
-            var b = IsSuppressingUpdates();
+            var wasSuppressing = IsSuppressingUpdates();
             SetSuppressUpdates(true);
 
             DeviceRoomConfig HawkConfig = new DeviceRoomConfig(DeviceInfo.DeviceTypes.GCHawk, "GCHawk");
@@ -482,14 +482,14 @@ namespace PRIBEVIO
             HawkConfig.DeviceHitZoneWidth_m = 0;
             HawkConfig.DeviceHitZoneHeight_m = 0;
 
-            SetSuppressUpdates(b);
+            SetSuppressUpdates(wasSuppressing);
 
             return HawkConfig;
         }
 
         public static DeviceRoomConfig GetDeviceRoomConfigDefaultGC3()
         {
-            var b = IsSuppressingUpdates();
+            var wasSuppressing = IsSuppressingUpdates();
             SetSuppressUpdates(true);
 
             DeviceRoomConfig GC3Config = new DeviceRoomConfig(DeviceInfo.DeviceTypes.GC3, "GC3");
@@ -516,14 +516,14 @@ namespace PRIBEVIO
             GC3Config.DeviceHitZoneWidth_m = 0;
             GC3Config.DeviceHitZoneHeight_m = 0;
 
-            SetSuppressUpdates(b);
+            SetSuppressUpdates(wasSuppressing);
 
             return GC3Config;
         }
 
         public static DeviceRoomConfig GetDeviceRoomConfigDefaultFalcon()
         {
-            var b = IsSuppressingUpdates();
+            var wasSuppressing = IsSuppressingUpdates();
             SetSuppressUpdates(true);
 
             DeviceRoomConfig FalconConfig = new DeviceRoomConfig(DeviceInfo.DeviceTypes.Falcon, "Falcon");
@@ -550,13 +550,13 @@ namespace PRIBEVIO
             FalconConfig.DeviceHitZoneWidth_m = 0;
             FalconConfig.DeviceHitZoneHeight_m = 0;
 
-            SetSuppressUpdates(b);
+            SetSuppressUpdates(wasSuppressing);
 
             return FalconConfig;
         }
         public static DeviceRoomConfig GetDeviceRoomConfigDefaultQuadMAX()
         {
-            var b = IsSuppressingUpdates();
+            var wasSuppressing = IsSuppressingUpdates();
             SetSuppressUpdates(true);
 
             DeviceRoomConfig MAXConfig = new DeviceRoomConfig(DeviceInfo.DeviceTypes.QuadMAX, "QuadMAX");
@@ -583,14 +583,14 @@ namespace PRIBEVIO
             MAXConfig.DeviceHitZoneWidth_m = 0;
             MAXConfig.DeviceHitZoneHeight_m = 0;
 
-            SetSuppressUpdates(b);
+            SetSuppressUpdates(wasSuppressing);
 
             return MAXConfig;
         }
 
         public static DeviceRoomConfig GetDeviceRoomConfigDefaultLPi()
         {
-            var b = IsSuppressingUpdates();
+            var wasSuppressing = IsSuppressingUpdates();
             SetSuppressUpdates(true);
 
             DeviceRoomConfig LPiConfig = new DeviceRoomConfig(DeviceInfo.DeviceTypes.LPi, "LPi");
@@ -617,7 +617,7 @@ namespace PRIBEVIO
             LPiConfig.DeviceHitZoneWidth_m = 0;
             LPiConfig.DeviceHitZoneHeight_m = 0;
 
-            SetSuppressUpdates(b);
+            SetSuppressUpdates(wasSuppressing);
 
             return LPiConfig;
         }

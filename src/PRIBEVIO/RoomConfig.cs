@@ -106,17 +106,17 @@ StringTable.GetString39(),
         /// ConnectionType.
         /// </summary>
         public class RoomConfig {
-            static bool _Loading;
+            static bool _SuppressUpdates;
 
             /// <summary>
             /// Gets whether updates of the RoomUpdated date are suppressed
             /// </summary>
-            internal static bool GetSuppressUpdates() { return _Loading; }
+            internal static bool GetSuppressUpdates() { return _SuppressUpdates; }
 
             /// <summary>
             /// Sets whether updates of the RoomUpdated date are suppressed
             /// </summary>
-            internal static void SetSuppressUpdates(bool value) { _Loading = value; }
+            internal static void SetSuppressUpdates(bool value) { _SuppressUpdates = value; }
 
             /// <summary>
             /// Creates a RoomConfig holding the default DeviceRoomConfig of each known device

@@ -7,7 +7,7 @@ namespace PRIBEVIO.ScreenAPIMath
     public class Vector
     {
         internal string _OnChange;
-        internal DeviceRoomConfig _This;
+        internal DeviceRoomConfig _Owner;
 
         private double _X;
         private double _Y;
@@ -62,8 +62,8 @@ namespace PRIBEVIO.ScreenAPIMath
 
         private void Changed()
         {
-            if (_This != null && !DeviceRoomConfig.IsSuppressingUpdates())
-                _This.DeviceUpdated = ScreenAPI.FormatRunInfo(_OnChange);
+            if (_Owner != null && !DeviceRoomConfig.IsSuppressingUpdates())
+                _Owner.DeviceUpdated = ScreenAPI.FormatRunInfo(_OnChange);
         }
 
         public void Set(double x, double y, double z)
