@@ -10,19 +10,19 @@
             double _MessageTransferLatency_ms;
             /// <summary>
             /// Gets and Sets the Messsage Transfer Latency for communication
-            /// from CW to RM, CW's DeviceAPI, for Newtonsoft.Jsom serialization
+            /// from CW to RM, CW's DeviceAPI, for Newtonsoft.Json serialization
             /// </summary>
             [JsonProperty(Order = -9)]
             public double MessageTransferLatency_ms { get => _MessageTransferLatency_ms; set => _MessageTransferLatency_ms = value; }
             double _ScreenWidth_m;
             /// <summary>
-            /// Gets and Sets the Screen Width in meters, for Newtonsoft.Jsom serialization
+            /// Gets and Sets the Screen Width in meters, for Newtonsoft.Json serialization
             /// </summary>
             [JsonProperty(Order = -8)]
             public double ScreenWidth_m { get => _ScreenWidth_m; set => _ScreenWidth_m = value; }
             double _ScreenHeight_m;
             /// <summary>
-            /// Gets and Sets the Screen Height in meters, for Newtonsoft.Jsom serialization
+            /// Gets and Sets the Screen Height in meters, for Newtonsoft.Json serialization
             /// </summary>
             [JsonProperty(Order = -7)]
             public double ScreenHeight_m { get => _ScreenHeight_m; set => _ScreenHeight_m = value; }
@@ -247,14 +247,14 @@ StringTable.GetString39(),
 
             double _ScreenWidth_m = 4.876799999999999;
             /// <summary>
-            /// Gets and Sets the Screen Width in meters, for Newtonsoft.Jsom serialization
+            /// Gets and Sets the Screen Width in meters, for Newtonsoft.Json serialization
             /// </summary>
             [JsonProperty(Order = -4)]
             public double ScreenWidth_m { get => _ScreenWidth_m; set { if (!GetSuppressUpdates() && !ScreenAPI.IsNearZero(_ScreenWidth_m - value, 5e-05)) RoomUpdated = ScreenAPI.FormatRunInfo(string.Format(CultureInfo.CurrentCulture, StringTable.GetString54(), _ScreenWidth_m, value)); _ScreenWidth_m = value; } }
 
             double _ScreenHeight_m = 2.7432;
             /// <summary>
-            /// Gets and Sets the Screen Height in meters, for Newtonsoft.Jsom serialization
+            /// Gets and Sets the Screen Height in meters, for Newtonsoft.Json serialization
             /// </summary>
             [JsonProperty(Order = -3)]
             public double ScreenHeight_m { get => _ScreenHeight_m; set { if (!GetSuppressUpdates() && !ScreenAPI.IsNearZero(_ScreenHeight_m - value, 5e-05)) RoomUpdated = ScreenAPI.FormatRunInfo(string.Format(CultureInfo.CurrentCulture, StringTable.GetString55(), _ScreenHeight_m, value)); _ScreenHeight_m = value; } }
